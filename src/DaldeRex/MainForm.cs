@@ -547,7 +547,7 @@ namespace DaldeRex
             this.statusStrip1.Location = new System.Drawing.Point(0, 501);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
-            this.statusStrip1.Size = new System.Drawing.Size(6140, 39);
+            this.statusStrip1.Size = new System.Drawing.Size(700, 39);
             this.statusStrip1.TabIndex = 6;
             this.statusStrip1.Text = "statusStrip1";
             // 
@@ -626,7 +626,7 @@ namespace DaldeRex
             this.logMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
-            this.menuStrip1.Size = new System.Drawing.Size(6140, 38);
+            this.menuStrip1.Size = new System.Drawing.Size(700, 38);
             this.menuStrip1.TabIndex = 7;
             this.menuStrip1.Text = "menuStrip1";
             // 
@@ -749,7 +749,7 @@ namespace DaldeRex
             this.picbox_landing_page.Image = global::DaldeRex.Properties.Resources2.GetSecondaryBitmap();
             this.picbox_landing_page.Location = new System.Drawing.Point(0, 38);
             this.picbox_landing_page.Name = "picbox_landing_page";
-            this.picbox_landing_page.Size = new System.Drawing.Size(6140, 463);
+            this.picbox_landing_page.Size = new System.Drawing.Size(700, 463);
             this.picbox_landing_page.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.picbox_landing_page.TabIndex = 0;
             this.picbox_landing_page.TabStop = false;
@@ -758,7 +758,7 @@ namespace DaldeRex
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(13F, 24F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(6140, 540);
+            this.ClientSize = new System.Drawing.Size(700, 540);
             this.Controls.Add(this.picbox_landing_page);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);

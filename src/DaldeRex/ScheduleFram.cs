@@ -61,7 +61,7 @@ namespace DaldeRex
             // local offset.
             var time = DateTimeOffset.ParseExact(dateTimePicker1.Value.ToString("hh:mm tt"), "hh:mm tt", null);
 
-            job = JobBuilder.Create<AlertsScheduler.ah>()
+            job = JobBuilder.Create<AlertsScheduler.DataMoveJob>()
                 .WithIdentity("jAlerts", "gAlerts")
                 .Build();
 
