@@ -63,6 +63,7 @@ namespace DaldeRex
         private ToolStripMenuItem scheduleMenuItem;
         private ToolStripMenuItem logMenuItem;
         private ToolStripMenuItem logFilesMenuItem;
+        private ToolStripMenuItem aboutMenuItem;
         private PictureBox picbox_landing_page;
         /// <summary>
         /// Only the Quit handlers set this; while it is false, closing the window only hides it.
@@ -120,10 +121,9 @@ namespace DaldeRex
                 if (File.Exists(ResourceValues.licenceFile))
                 {
                     lkey = File.ReadAllBytes(ResourceValues.licenceFile);
-                    // CheckLicenceKey throws on an invalid key instead of returning false, so the
-                    // dialog below is not reached for a bad stored file; the catch returns false
-                    // instead.
-                    checkLicence = licenceFrm.CheckLicenceKey(lkey);
+                    // CheckLicenceKey throws on an invalid key instead of returning false, so a
+                    // throw counts as false and the dialog below opens for a bad stored file.
+                    try { checkLicence = licenceFrm.CheckLicenceKey(lkey); } catch { checkLicence = false; }
                     if (!(checkLicence))
                     {
                         licenceFrm.ShowDialog();
@@ -477,6 +477,11 @@ namespace DaldeRex
             logFilesfrm.ShowDialog();
         }
 
+        private void aboutMenuItem_Click(object sender, EventArgs e)
+        {
+            new AboutForm(this).ShowDialog();
+        }
+
         #endregion
 
         #region protected procedures
@@ -532,6 +537,7 @@ namespace DaldeRex
             this.deleteLogMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.logMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.logFilesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.picbox_landing_page = new System.Windows.Forms.PictureBox();
             this.statusStrip1.SuspendLayout();
             this.taskbarMenu.SuspendLayout();
@@ -623,7 +629,8 @@ namespace DaldeRex
             this.actionToolBarMenItem,
             this.toolsMenuItem,
             this.settingsMenuItem,
-            this.logMenuItem});
+            this.logMenuItem,
+            this.aboutMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(700, 38);
@@ -742,6 +749,13 @@ namespace DaldeRex
             this.logFilesMenuItem.Size = new System.Drawing.Size(234, 40);
             this.logFilesMenuItem.Text = "Log";
             this.logFilesMenuItem.Click += new System.EventHandler(this.logFilesMenuItem_Click);
+            // 
+            // aboutMenuItem
+            // 
+            this.aboutMenuItem.Name = "aboutMenuItem";
+            this.aboutMenuItem.Size = new System.Drawing.Size(30, 32);
+            this.aboutMenuItem.Text = "?";
+            this.aboutMenuItem.Click += new System.EventHandler(this.aboutMenuItem_Click);
             // 
             // picbox_landing_page
             // 

@@ -67,7 +67,7 @@ namespace LicenceManager
 
             //Decoding of Licence Algorithm - Decrypting the licence key and create a licence info array 
             if (encryptionAlgorithm == Algorithm.AES)
-                licenceInfo = AesDecryption(byteStr, secretKey);
+                try { licenceInfo = AesDecryption(byteStr, secretKey); } catch (Exception) { return null; } // no AES cipher text: invalid key
             else licenceInfo = DesDecrypt(byteStr, secretKey);
 
             //Splitting the Licence Information
@@ -104,7 +104,7 @@ namespace LicenceManager
 
             //Decoding of Licence Algorithm - Decrypting the licence key and create a licence info array 
             if (encryptionAlgorithm == Algorithm.AES)
-                licenceInfo = AesDecryption(licenceKey, secretKey);
+                try { licenceInfo = AesDecryption(licenceKey, secretKey); } catch (Exception) { return null; } // no AES cipher text: invalid key
             else licenceInfo = DesDecrypt(licenceKey, secretKey);
 
             //Splitting the Licence Information

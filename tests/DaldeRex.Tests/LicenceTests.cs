@@ -78,5 +78,56 @@ namespace DaldeRex.Tests
             Assert.True(manager.Validate(key, Algorithm.DES));
             Assert.Equal("Test client", manager.GetLicenceInfo(key, Algorithm.DES).Name);
         }
+
+        [Fact]
+        public void FileThatIsNoLicenceIsRefusedWithTheErrorMessage()
+        {
+            var form = new LicenceForm();
+
+            var error = Assert.Throws<Exception>(() => form.CheckLicenceKey(Encoding.ASCII.GetBytes("this file is no licence")));
+            Assert.Equal(AppText.errorMessage, error.Message);
+            Assert.False(File.Exists(AppText.licenceFile));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void StartWithoutAValidLicenceOpensTheDialogWithTheBoardId(bool storedFileThatIsNoLicence)
+        {
+            if (storedFileThatIsNoLicence)
+                File.WriteAllBytes(ResourceValues.licenceFile, Encoding.ASCII.GetBytes("this file is no licence"));
+            string shownBoard = null;
+            using (var main = new MainForm())
+            using (var dialogs = new Dialogs(onForm: form => shownBoard = Field<TextBox>(form, "textBoxBoardId").Text))
+            {
+                Assert.False(main.CheckLicence());
+                Assert.Equal(new[] { "LicenceForm" }, dialogs.Forms);
+                Assert.Empty(dialogs.Texts);
+            }
+            Assert.Equal(Board, shownBoard);
+        }
+
+        [Fact]
+        public void AboutBoxShowsTheAssemblyAndTheLicenceInUse()
+        {
+            string texts = null;
+            using (var main = new MainForm())
+            using (new Dialogs(onForm: form =>
+            {
+                var about = (AboutForm)form;
+                texts = string.Join("|", Field<Label>(about, "labelProductName").Text, Field<Label>(about, "labelCompanyName").Text,
+                    about.labLicenceType.Text, about.labLicenceTo.Text, about.labExpiredDate.Text);
+            }))
+            {
+                main.licenceInfo = Licence(LicenceType.Trial, Board, 30, -1);
+                Click(main, "aboutMenuItem_Click");
+            }
+            Assert.Contains("DaldeRex", texts);
+            Assert.Contains("1.0.0.0", texts);
+            Assert.Contains("Contoso", texts);
+            Assert.Contains("Trial", texts);
+            Assert.Contains("Test client", texts);
+            Assert.Contains(DateTime.Today.AddDays(30).ToString("dd-MM-yyyy"), texts);
+        }
     }
 }
