@@ -132,7 +132,7 @@ namespace DaldeRex
         public const string Hg = "btnSave.Image", Kg = "btnSave", Og = "Save";
         public const int Ig = 16, Jg = 290, Lg = 70, Mg = 23, Ng = 0, Pg = 64;
         // tunnelConfig
-        public const int Qg = 6, Rg = 13, Sg = 448, Tg = 237;
+        public const int Qg = 6, Rg = 13, Sg = 448, Tg = 240;
         public const string Ug = "tunnelConfig", Vg = "Tunnel Configuration";
         #endregion
 

@@ -43,6 +43,8 @@ namespace DaldeRex
         public TextBox CTimeOut;
         private Label cpltlab4;
         private Label cpltlab5;
+        private Label cpltlab6;
+        private Label cpltlab7;
         private Panel panel1;
         private Panel panel2;
         private Button dbtest;
@@ -245,6 +247,8 @@ namespace DaldeRex
             this.ClsBtn = new System.Windows.Forms.Button();
             this.CTimeOut = new System.Windows.Forms.TextBox();
             this.cpltlab5 = new System.Windows.Forms.Label();
+            this.cpltlab6 = new System.Windows.Forms.Label();
+            this.cpltlab7 = new System.Windows.Forms.Label();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.dbtest = new System.Windows.Forms.Button();
@@ -277,7 +281,7 @@ namespace DaldeRex
             this.cpltlab1.Name = "cpltlab1";
             this.cpltlab1.Size = new System.Drawing.Size(43, 13);
             this.cpltlab1.TabIndex = 2;
-            this.cpltlab1.Text = "UserId";
+            this.cpltlab1.Text = "Port";
             // 
             // cplmdlab1
             // 
@@ -286,7 +290,7 @@ namespace DaldeRex
             this.cplmdlab1.Name = "cplmdlab1";
             this.cplmdlab1.Size = new System.Drawing.Size(53, 13);
             this.cplmdlab1.TabIndex = 3;
-            this.cplmdlab1.Text = "Password";
+            this.cplmdlab1.Text = "UserId";
             // 
             // cpltlab2
             // 
@@ -295,7 +299,7 @@ namespace DaldeRex
             this.cpltlab2.Name = "cpltlab2";
             this.cpltlab2.Size = new System.Drawing.Size(52, 13);
             this.cpltlab2.TabIndex = 4;
-            this.cpltlab2.Text = "Database";
+            this.cpltlab2.Text = "Password";
             // 
             // cpltlab3
             // 
@@ -304,7 +308,7 @@ namespace DaldeRex
             this.cpltlab3.Name = "cpltlab3";
             this.cpltlab3.Size = new System.Drawing.Size(42, 13);
             this.cpltlab3.TabIndex = 5;
-            this.cpltlab3.Text = "Schema";
+            this.cpltlab3.Text = "Database";
             // 
             // NHost
             // 
@@ -423,7 +427,7 @@ namespace DaldeRex
             // cpltlab4
             // 
             this.cpltlab4.AutoSize = true;
-            this.cpltlab4.Location = new System.Drawing.Point(23, 192);
+            this.cpltlab4.Location = new System.Drawing.Point(23, 200);
             this.cpltlab4.Name = "cpltlab4";
             this.cpltlab4.Size = new System.Drawing.Size(97, 13);
             this.cpltlab4.TabIndex = 6;
@@ -526,6 +530,7 @@ namespace DaldeRex
             this.CTimeOut.Name = "CTimeOut";
             this.CTimeOut.Size = new System.Drawing.Size(65, 20);
             this.CTimeOut.TabIndex = 38;
+            this.CTimeOut.TextChanged += new System.EventHandler(this.TChangedevt);
             // 
             // cpltlab5
             // 
@@ -536,11 +541,31 @@ namespace DaldeRex
             this.cpltlab5.TabIndex = 39;
             this.cpltlab5.Text = "Timeout";
             // 
+            // cpltlab6
+            // 
+            this.cpltlab6.AutoSize = true;
+            this.cpltlab6.Location = new System.Drawing.Point(23, 159);
+            this.cpltlab6.Name = "cpltlab6";
+            this.cpltlab6.Size = new System.Drawing.Size(42, 13);
+            this.cpltlab6.TabIndex = 41;
+            this.cpltlab6.Text = "Schema";
+            // 
+            // cpltlab7
+            // 
+            this.cpltlab7.AutoSize = true;
+            this.cpltlab7.Location = new System.Drawing.Point(23, 184);
+            this.cpltlab7.Name = "cpltlab7";
+            this.cpltlab7.Size = new System.Drawing.Size(37, 13);
+            this.cpltlab7.TabIndex = 42;
+            this.cpltlab7.Text = "Table";
+            // 
             // panel1
             // 
             this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panel1.Controls.Add(this.cpltlab);
             this.panel1.Controls.Add(this.cpltlab5);
+            this.panel1.Controls.Add(this.cpltlab6);
+            this.panel1.Controls.Add(this.cpltlab7);
             this.panel1.Controls.Add(this.cplmdlab);
             this.panel1.Controls.Add(this.CTimeOut);
             this.panel1.Controls.Add(this.cpltlab1);
