@@ -161,6 +161,7 @@ namespace DaldeRex
             // Stays 0 when the timeout text is not a number, which selects the connection string
             // without a command timeout.
             int CommitTimeOut = 0;
+            NpgsqlConnection SourceConn = null, DestConn = null;
             try
             {
                 try
@@ -202,8 +203,8 @@ namespace DaldeRex
 
                 }
 
-                // Neither connection is closed or disposed here, including on error.
-                NpgsqlConnection SourceConn = new NpgsqlConnection(SourceConnString);
+                // Both connections are closed in the finally block below, including on error.
+                SourceConn = new NpgsqlConnection(SourceConnString);
                 SourceConn.Open();
                 WriteLog(ResourceValues.msgSourceDBConnect, LogLevel.Information);
                 NpgsqlCommand SourceComand = SourceConn.CreateCommand();
@@ -214,7 +215,7 @@ namespace DaldeRex
                 // The whole source table is loaded into memory before the destination is opened.
                 da.Fill(sourceTable);
 
-                NpgsqlConnection DestConn = new NpgsqlConnection(destConnString);
+                DestConn = new NpgsqlConnection(destConnString);
                 DestConn.Open();
                 WriteLog(ResourceValues.msgDistiDBConnect, LogLevel.Information);
                 NpgsqlCommand DestCommand = DestConn.CreateCommand();
@@ -275,6 +276,11 @@ namespace DaldeRex
                 // already inserted stay in the destination.
                 WriteLog(exp.Message, LogLevel.Error);
 
+            }
+            finally
+            {
+                SourceConn?.Close();
+                DestConn?.Close();
             }
 
 
