@@ -363,11 +363,10 @@ namespace DaldeRex {
             }
             while (!sent && attempts < 3);
 
-            // Thrown inside async void, so it escapes to the synchronization context instead of
-            // reaching OnClientRead.
+            // Logged, not thrown: a throw inside async void would end the whole process.
             if (attempts >= 3 && !sent)
             {
-                throw new global::System.Exception(global::DaldeRex.AppText.tc);
+                global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.tc, global::DaldeRex.MainForm.LogLevel.Error);
             }
         }
     }

@@ -1,7 +1,8 @@
 // Stand-in for the remote end of DaldeRex's tunnel, which can't be had: an OAuth-style token
 // endpoint and a WebSocket relay, on 127.0.0.1 only.
 //   dotnet TunnelServer.dll --port 9000 --client-id ID --client-secret SECRET --target-host 127.0.0.1 --target-port 5432
-// POST /oauth/token with client_id and client_secret in the form body answers a JSON token, or 401.
+// POST /oauth/token with client_id and client_secret in the form body answers a JSON token, or a
+// bare 401.
 // /tunnel accepts a WebSocket only with "Authorization: Bearer <that token>"; each binary message
 // it receives is written to its TCP connection to the target, and what the target answers is sent
 // back as one binary message (an empty one when the target closed, the next message reconnecting).
@@ -27,7 +28,7 @@ app.MapPost("/oauth/token", async (HttpContext context) =>
 {
     var form = await context.Request.ReadFormAsync();
     if (form["client_id"] != clientId || form["client_secret"] != clientSecret)
-        return Results.Json(new { error = "invalid_client" }, statusCode: 401);
+        return Results.Unauthorized();
     string token = Guid.NewGuid().ToString("N");
     tokens[token] = true;
     return Results.Json(new { access_token = token, token_type = "bearer", expire_in = "3600", scope = "tunnel", jti = Guid.NewGuid().ToString() });

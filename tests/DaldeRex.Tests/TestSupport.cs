@@ -33,7 +33,7 @@ namespace DaldeRex.Tests
 
         protected string Log => File.Exists(ResourceValues.logFilePath) ? File.ReadAllText(ResourceValues.logFilePath) : "";
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Environment.CurrentDirectory = previous;
             try { Directory.Delete(Folder, true); } catch (IOException) { }
