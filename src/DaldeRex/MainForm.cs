@@ -293,8 +293,7 @@ namespace DaldeRex
             {
                
                     // A message is written when the configured level's number is not above the
-                    // message level's number. LogLevel names never match the lowercase cases, so
-                    // every message maps to 0 and is written only when the setting also maps to 0.
+                    // message level's number, so a chosen level writes its messages and those above.
                     if (levelNumber(logLevelSetting) <= levelNumber(logLev.ToString()))
                     {
                         using (StreamWriter log = new StreamWriter(logFilePath, true))
@@ -315,18 +314,18 @@ namespace DaldeRex
         }
 
        /// <summary>
-       /// Maps "off", "debug" and "on" to 1, 2 and 3; any other string, including case variants,
-       /// maps to 0.
+       /// Maps the LogLevel names "Information", "Warning" and "Error" to 1, 2 and 3; any other
+       /// string, including case variants, maps to 0.
        /// </summary>
        private static int levelNumber(string lev)
         {
             switch(lev)
             {
-                case "off":
+                case "Information":
                     return 1;
-                case "debug":
+                case "Warning":
                     return 2;
-                case "on":
+                case "Error":
                     return 3;
                 default:
                     return 0; ;
@@ -404,8 +403,10 @@ namespace DaldeRex
                 // Cancels the close and hides to the tray; only Quit, which sets isClosing, lets
                 // the application exit.
                 e.Cancel = true;
-                this.Hide();
+                // ShowInTaskbar first: under Mono, changing it recreates the window, which a
+                // hidden form would get back mapped and blank.
                 ShowInTaskbar = false;
+                this.Hide();
             }
         }
 
@@ -414,6 +415,9 @@ namespace DaldeRex
         private void quitTaskBar_Click(object sender, EventArgs e)
         {
             isClosing = true;
+            // The tray icon is removed now: under Mono its finalizer would run after the X
+            // connection is gone and end the program with an error.
+            notifyIcon1.Dispose();
             // isClosing must be set first, because Application.Exit raises FormClosing, which
             // would otherwise cancel it.
             Application.Exit();

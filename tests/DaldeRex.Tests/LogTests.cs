@@ -1,0 +1,69 @@
+using System.IO;
+using System.Windows.Forms;
+using DaldeRex;
+using Xunit;
+
+namespace DaldeRex.Tests
+{
+    public class LogTests : ProgramTest
+    {
+        [Fact]
+        public void LevelChosenInTheTunnelSettingsKeepsLowerMessagesOut()
+        {
+            MainForm.WriteLog("written at the default level", MainForm.LogLevel.Information);
+            new tunnelConfig().comboBox1.SelectedItem = "Error";
+            MainForm.WriteLog("kept out", MainForm.LogLevel.Warning);
+            MainForm.WriteLog("written as an error", MainForm.LogLevel.Error);
+
+            Assert.Contains(" : Information : written at the default level", Log);
+            Assert.DoesNotContain("kept out", Log);
+            Assert.Contains(" : Error : written as an error", Log);
+        }
+
+        [Fact]
+        public void ViewerShowsTheLogAsItIsEachTimeItOpens()
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            using (var main = new MainForm())
+            using (new Dialogs(onForm: form => shown.Add(Field<TextBox>(form, "logText").Text)))
+            {
+                Click(main, "logFilesMenuItem_Click");
+                MainForm.WriteLog("a later line", MainForm.LogLevel.Information);
+                Click(main, "logFilesMenuItem_Click");
+            }
+            Assert.Equal(2, shown.Count);
+            Assert.Contains(ResourceValues.InitOK, shown[0]);
+            Assert.DoesNotContain("a later line", shown[0]);
+            Assert.Contains("a later line", shown[1]);
+        }
+
+        [Theory]
+        [InlineData(DialogResult.Yes, false)]
+        [InlineData(DialogResult.No, true)]
+        public void EliminarLogAsksThenDeletesTheFile(DialogResult answer, bool kept)
+        {
+            using (var main = new MainForm())
+            using (var dialogs = new Dialogs(answer))
+            {
+                Click(main, "deleteLogMenuItem_Click");
+                Assert.Equal(new[] { ResourceValues.msgConfirmDelLogs }, dialogs.Texts);
+            }
+            Assert.Equal(kept, File.Exists(ResourceValues.logFilePath));
+        }
+
+        [Fact]
+        public void ClosingTheWindowHidesItAndTheTrayShowsItAgain()
+        {
+            using (var main = new MainForm())
+            {
+                main.Show();
+                main.Close();
+                Assert.False(main.Visible);
+                Assert.False(main.IsDisposed);
+                Click(main, "notifyIcon1_DoubleClick");
+                Assert.True(main.Visible);
+                Assert.True(main.ShowInTaskbar);
+            }
+        }
+    }
+}
