@@ -51,7 +51,7 @@ namespace DaldeRex.Tests
             string dll = Path.GetFullPath(Path.Combine(bin, "../../../../../stubs/TunnelServer/bin", configuration, "net10.0/TunnelServer.dll"));
             server = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --port " + serverPort + " --client-id user --client-secret secret"
                 + " --target-host 127.0.0.1 --target-port " + ((IPEndPoint)target.LocalEndpoint).Port) { UseShellExecute = false });
-            Assert.True(WaitFor(() => { try { new TcpClient("127.0.0.1", serverPort).Close(); return true; } catch (SocketException) { return false; } }));
+            Assert.True(Pump(() => { try { new TcpClient("127.0.0.1", serverPort).Close(); return true; } catch (SocketException) { return false; } }));
         }
 
         public override void Dispose()
@@ -68,12 +68,6 @@ namespace DaldeRex.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
-        }
-
-        private static bool WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 150 && !condition(); i++) Thread.Sleep(100);
-            return condition();
         }
 
         private MainForm MainWithSettings(string password)
@@ -137,7 +131,7 @@ namespace DaldeRex.Tests
                 server.Kill();
                 server.WaitForExit();
                 // The first send finds the socket closed; a later one fails its three reconnections.
-                Assert.True(WaitFor(() =>
+                Assert.True(Pump(() =>
                 {
                     using (var client = new TcpClient("127.0.0.1", localPort))
                         client.GetStream().Write(new byte[] { 1, 2, 3 }, 0, 3);
