@@ -200,6 +200,11 @@ namespace DaldeRex
 
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, AppText.msg6, MessageBoxButtons.OK, MessageBoxIcon.Error); }
+            finally
+            {
+                npgsqlConnection?.Close();
+                cpgsqlConnection?.Close();
+            }
 
         }
 

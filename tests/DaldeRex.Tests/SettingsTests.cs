@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using DaldeRex;
 using XmlSettings;
@@ -74,6 +75,23 @@ namespace DaldeRex.Tests
                 Click(config, "dbconnclk");
                 Assert.Single(dialogs.Texts);
                 Assert.StartsWith(message, dialogs.Texts[0]);
+            }
+        }
+
+        [Fact]
+        public void DatabaseTestPressedMoreTimesThanThePoolHoldsMatchesEachTime()
+        {
+            Pg.Exec(Pg.Source, "drop table if exists src_t; create table src_t (id integer, name text)");
+            Pg.Exec(Pg.Destination, "drop table if exists dst_same; create table dst_same (id integer, name text)");
+            var config = new databasesConfig();
+            Pg.Fill(config, "src_t", "dst_same");
+
+            // Each Test opens two connections: 101 runs are more than the pool (100) or the server holds.
+            using (var dialogs = new Dialogs())
+            {
+                for (int run = 0; run < 101; run++)
+                    Click(config, "dbconnclk");
+                Assert.Equal(Enumerable.Repeat(AppText.msg5, 101), dialogs.Texts);
             }
         }
     }
