@@ -52,6 +52,7 @@ namespace DaldeRex
         private IContainer components = null;
 
         private static string logFilePath = ResourceValues.logFilePath;
+        private static readonly object logLock = new object();
         private ContextMenuStrip taskbarMenu;
         private ToolStripMenuItem showMenuItem;
         private ToolStripMenuItem lauchTunnelTaskBar;
@@ -296,6 +297,8 @@ namespace DaldeRex
                     // message level's number, so a chosen level writes its messages and those above.
                     if (levelNumber(logLevelSetting) <= levelNumber(logLev.ToString()))
                     {
+                        // One write at a time: the tunnel, the Quartz job and the window all log.
+                        lock (logLock)
                         using (StreamWriter log = new StreamWriter(logFilePath, true))
                         {
                             // An empty message writes a blank line with no timestamp or level.

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DaldeRex;
 using Xunit;
@@ -18,6 +20,20 @@ namespace DaldeRex.Tests
             Assert.Contains(" : Information : written at the default level", Log);
             Assert.DoesNotContain("kept out", Log);
             Assert.Contains(" : Error : written as an error", Log);
+        }
+
+        [Fact]
+        public void LinesWrittenFromSeveralThreadsAtOnceAreAllKept()
+        {
+            var threads = Enumerable.Range(0, 8).Select(t => new Thread(() =>
+            {
+                for (int i = 0; i < 200; i++)
+                    MainForm.WriteLog("thread " + t + " line " + i, MainForm.LogLevel.Information);
+            })).ToList();
+            threads.ForEach(thread => thread.Start());
+            threads.ForEach(thread => thread.Join());
+
+            Assert.Equal(1600, Log.Split('\n').Count(line => line.Contains(" : Information : thread ")));
         }
 
         [Fact]
