@@ -51,7 +51,11 @@ namespace XmlSettings
         {
             //select node
             XmlNode elementNode = doc.SelectSingleNode("//Settings/" + element);
-            elementNode.InnerText = value;
+            //an element that is not in the file yet is added
+            if (elementNode == null)
+                AddElement(element, value);
+            else
+                elementNode.InnerText = value;
         }
 
         public void DeleteElement(string element)
@@ -63,9 +67,9 @@ namespace XmlSettings
 
         public string GetElement(string element)
         {
-            //return the element of the node
+            //return the element of the node, empty as a new file's entries when it is not in the file
             XmlNode elementNode = doc.SelectSingleNode("//Settings/" + element);
-            return elementNode.InnerText;
+            return elementNode == null ? "" : elementNode.InnerText;
         }
 
         public void Save()

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DaldeRex;
@@ -50,6 +51,21 @@ namespace DaldeRex.Tests
                 new[] { again.NHost.Text, again.NPort.Text, again.NUser.Text, again.NPassword.Text, again.NDatabaseName.Text, again.NSchemaName.Text, again.NTableName.Text,
                         again.CHost.Text, again.CPort.Text, again.CUser.Text, again.CPassword.Text, again.CDatabaseName.Text, again.CSchemaName.Text, again.CTableName.Text, again.CTimeOut.Text });
             Assert.Equal("dst_same", new SettingsFile(AppText.sConfigFile).GetElement(AppText.CTableName1));
+        }
+
+        [Fact]
+        public void TunnelSettingsFileWithoutAnElementLoadsTheOthersAndSaveAddsIt()
+        {
+            File.WriteAllText(AppText.ce, "<Settings><ProxyUrl></ProxyUrl><TokenUrl>http://127.0.0.1:9000</TokenUrl></Settings>");
+            using (var dialogs = new Dialogs())
+            {
+                var config = new tunnelConfig();
+                Assert.Empty(dialogs.Texts);
+                Assert.Equal("http://127.0.0.1:9000", config.tokenUrl.Text);
+                config.comboBox1.SelectedItem = "Error";
+                Click(config, "btnSave_event");
+            }
+            Assert.Equal("Error", new SettingsFile(AppText.ce).GetElement(AppText.re));
         }
 
         [Theory]
