@@ -88,7 +88,8 @@ namespace DaldeRex
         }
         private void SveBtnclk(object sender, EventArgs e)
         {
-            
+            // A file that failed to load in the constructor is written anew from the fields.
+            if (ap_set == null) { ap_set = new XmlSettings.SettingsFile(); ap_set.FileName = AppText.sConfigFile; }
             //Update value in Variables
             ap_set.UpdateElement(AppText.NHost1, NHost.Text); ap_set.UpdateElement(AppText.NPort1, NPort.Text); ap_set.UpdateElement(AppText.NUser1, NUser.Text); ap_set.UpdateElement(AppText.NPassword1, NPassword.Text);
             ap_set.UpdateElement(AppText.NDatabaseName1, NDatabaseName.Text); ap_set.UpdateElement(AppText.NSchemaName1, NSchemaName.Text); ap_set.UpdateElement(AppText.NTableName1, NTableName.Text); ap_set.UpdateElement(AppText.CHost1, CHost.Text);

@@ -95,7 +95,8 @@ namespace DaldeRex
         {
 
             //Write the changes to the xml file.
-
+            // A file that failed to load in the constructor is written anew from the fields.
+            if (mySettings == null) { mySettings = new XmlSettings.SettingsFile(); mySettings.FileName = AppText.ee; }
             mySettings.UpdateElement(AppText.Ce, proxyUrl.Text);
             mySettings.UpdateElement(AppText.De, tokenUrl.Text);
             mySettings.UpdateElement(AppText.Ee, userName.Text);

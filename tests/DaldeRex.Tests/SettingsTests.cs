@@ -68,6 +68,25 @@ namespace DaldeRex.Tests
             Assert.Equal("Error", new SettingsFile(AppText.ce).GetElement(AppText.re));
         }
 
+        [Fact]
+        public void SettingsFilesThatCannotBeReadAreWrittenAnewOnSave()
+        {
+            File.WriteAllText(AppText.ce, "<Settings><ProxyUrl>");
+            File.WriteAllText(AppText.sConfigFile, "<Settings><NHost>");
+            using (var dialogs = new Dialogs())
+            {
+                var tunnel = new tunnelConfig();
+                var databases = new databasesConfig();
+                Assert.Equal(2, dialogs.Texts.Count);
+                tunnel.tokenUrl.Text = "http://127.0.0.1:9000";
+                databases.NHost.Text = "127.0.0.1";
+                Click(tunnel, "btnSave_event");
+                Click(databases, "SveBtnclk");
+            }
+            Assert.Equal("http://127.0.0.1:9000", new tunnelConfig().tokenUrl.Text);
+            Assert.Equal("127.0.0.1", new databasesConfig().NHost.Text);
+        }
+
         [Theory]
         [InlineData("dst_same", "30", true, AppText.msg5)]
         [InlineData("dst_same", "0", true, AppText.msg5)]
