@@ -33,7 +33,7 @@ namespace DaldeRex
             set { tokenType = value; }
         }
 
-        public String expire_in
+        public String expires_in
         {
             get { return expireIn; }
             set { expireIn = value; }

@@ -31,7 +31,7 @@ app.MapPost("/oauth/token", async (HttpContext context) =>
         return Results.Unauthorized();
     string token = Guid.NewGuid().ToString("N");
     tokens[token] = true;
-    return Results.Json(new { access_token = token, token_type = "bearer", expire_in = "3600", scope = "tunnel", jti = Guid.NewGuid().ToString() });
+    return Results.Json(new { access_token = token, token_type = "bearer", expires_in = "3600", scope = "tunnel", jti = Guid.NewGuid().ToString() });
 });
 
 app.Map("/tunnel", async (HttpContext context) =>

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -119,6 +120,14 @@ namespace DaldeRex.Tests
                 again.Start();
                 again.Stop();
             }
+        }
+
+        [Fact]
+        public void TokenFromTheTokenUrlKeepsItsLifetime()
+        {
+            var client = new TunnelClient("", "user", "secret", "http://127.0.0.1:" + serverPort, "", localPort);
+            var token = (TokenResponse)typeof(TunnelClient).GetMethod("GetToken", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(client, null);
+            Assert.Equal("3600", token.expires_in);
         }
 
         [Fact]
