@@ -101,7 +101,7 @@ namespace DaldeRex
             // The form is created once and reused, so each ShowDialog opens the same instance.
             logFilesfrm = new LogViewForm(this);
             // Append log file 
-            WriteLog(ResourceValues.InitOK, LogLevel.Error);
+            WriteLog(ResourceValues.InitOK, LogLevel.Information);
         } 
         #endregion
 
