@@ -161,13 +161,13 @@ namespace DaldeRex
 
             // Stays 0 when the timeout text is not a number, which selects the connection string
             // without a command timeout.
-            int CommitTimeOut = 0;
+            int CommandTimeOut = 0;
             NpgsqlConnection SourceConn = null, DestConn = null;
             try
             {
                 try
                 {
-                    CommitTimeOut = Convert.ToInt32(databasesConf.CTimeOut.Text);
+                    CommandTimeOut = Convert.ToInt32(databasesConf.CTimeOut.Text);
                 }
                 catch { }
                 // Source local DB credential
@@ -182,7 +182,7 @@ namespace DaldeRex
                 string destConnString = ResourceValues.KeepAlive;
                 // The command timeout and keep-alive settings are added only for a positive
                 // timeout; otherwise the pooling suffix is used.
-                if (CommitTimeOut > 0)
+                if (CommandTimeOut > 0)
                 {
                     destConnString = ResourceValues.DataSource
                                                               + databasesConf.CHost.Text + ResourceValues.UserId
@@ -208,9 +208,9 @@ namespace DaldeRex
                 SourceConn = new NpgsqlConnection(SourceConnString);
                 SourceConn.Open();
                 WriteLog(ResourceValues.msgSourceDBConnect, LogLevel.Information);
-                NpgsqlCommand SourceComand = SourceConn.CreateCommand();
-                SourceComand.CommandText = ResourceValues.SELECT + databasesConf.NSchemaName.Text + ResourceValues.POINT + databasesConf.NTableName.Text;
-                NpgsqlDataAdapter da = new NpgsqlDataAdapter(SourceComand);
+                NpgsqlCommand SourceCommand = SourceConn.CreateCommand();
+                SourceCommand.CommandText = ResourceValues.SELECT + databasesConf.NSchemaName.Text + ResourceValues.POINT + databasesConf.NTableName.Text;
+                NpgsqlDataAdapter da = new NpgsqlDataAdapter(SourceCommand);
 
                 DataTable sourceTable = new DataTable();
                 // The whole source table is loaded into memory before the destination is opened.
@@ -331,7 +331,7 @@ namespace DaldeRex
                 case "Error":
                     return 3;
                 default:
-                    return 0; ;
+                    return 0;
             }
 
         }
@@ -344,16 +344,16 @@ namespace DaldeRex
             {
                 // Convert.ToInt32 throws on a non-numeric port, and the catch below then resets
                 // the menus to the stopped state.
-                tunnelInit = new TunnelClient(this.tunnelConfig.proxyUrl.Text,
+                tunnelClient = new TunnelClient(this.tunnelConfig.proxyUrl.Text,
                      this.tunnelConfig.userName.Text,
                      this.tunnelConfig.password.Text,
                      this.tunnelConfig.tokenUrl.Text, this.tunnelConfig.webSocketUrl.Text,
                      Convert.ToInt32(this.tunnelConfig.localPort.Text));
 
-                tunnelInit.LaunchTnnel();
+                tunnelClient.LaunchTnnel();
                 // The menus switch to the running state only when the client reports it is
                 // launched.
-                if (tunnelInit.Launched)
+                if (tunnelClient.Launched)
                 {
                     lauchTunnelMenuItem.Enabled = false;
                     lauchTunnelTaskBar.Enabled = false;
@@ -384,9 +384,9 @@ namespace DaldeRex
         // Arreter le Tunnel
         private void stopTunnel_Click(object sender, EventArgs e)
         {
-            // tunnelInit is null until a launch attempt runs; the stop items start disabled, so
+            // tunnelClient is null until a launch attempt runs; the stop items start disabled, so
             // this handler is normally reached only after one.
-            if (tunnelInit.Launched) tunnelInit.Stop();
+            if (tunnelClient.Launched) tunnelClient.Stop();
 
             lauchTunnelMenuItem.Enabled = true;
             lauchTunnelTaskBar.Enabled = true;
@@ -446,7 +446,7 @@ namespace DaldeRex
             moveData(false);
         }
 
-        private void databasesMenuItem_Click(object sender, EventArgs e)
+        private void scheduleMenuItem_Click(object sender, EventArgs e)
         {
             scheduleFram.ShowDialog();
         }
@@ -514,7 +514,7 @@ namespace DaldeRex
 
         
         #region local variable
-        TunnelClient tunnelInit = null;
+        TunnelClient tunnelClient = null;
         #endregion
 
         #region designer
@@ -709,7 +709,7 @@ namespace DaldeRex
             this.scheduleMenuItem.Name = "scheduleMenuItem";
             this.scheduleMenuItem.Size = new System.Drawing.Size(234, 40);
             this.scheduleMenuItem.Text = "Planificación";
-            this.scheduleMenuItem.Click += new System.EventHandler(this.databasesMenuItem_Click);
+            this.scheduleMenuItem.Click += new System.EventHandler(this.scheduleMenuItem_Click);
             // 
             // settingsMenuItem
             // 

@@ -79,7 +79,7 @@ namespace DaldeRex.Tests
                 form.BeginInvoke(new Action(() => Click(form, "btnOK_Click")));
             }))
             {
-                Click(main, "databasesMenuItem_Click");
+                Click(main, "scheduleMenuItem_Click");
                 Assert.True(Pump(() => Pg.Scalar(Pg.Destination, "select count(*) from customer").Equals(3L), 30));
                 Thread.Sleep(2000);
             }
