@@ -236,15 +236,14 @@ namespace DaldeRex
                     for (int j = 0; j < sourceTable.Columns.Count; j++)
                         sqlInsertCommand = sqlInsertCommand + sourceTable.Columns[j].ColumnName + ResourceValues.comma;
 
-                    // Strips the trailing separator, assuming ResourceValues.comma is two
-                    // characters long.
-                    sqlInsertCommand = sqlInsertCommand.Remove(sqlInsertCommand.Length - 2) + ResourceValues.values;
+                    // Strips the trailing separator.
+                    sqlInsertCommand = sqlInsertCommand.Remove(sqlInsertCommand.Length - ResourceValues.comma.Length) + ResourceValues.values;
 
                     // Constituer la list des valeurs à insérer dans la table distance
                     for (int j = 0; j < sourceTable.Columns.Count; j++)
                         sqlInsertCommand = sqlInsertCommand + ResourceValues.dpp + sourceTable.Columns[j].ColumnName + ResourceValues.comma;
 
-                    sqlInsertCommand = sqlInsertCommand.Remove(sqlInsertCommand.Length - 2) + ResourceValues.rightBracket;
+                    sqlInsertCommand = sqlInsertCommand.Remove(sqlInsertCommand.Length - ResourceValues.comma.Length) + ResourceValues.rightBracket;
 
                     // Préparer la requête INSERT INTO
                     DestCommand.CommandText = sqlInsertCommand;
