@@ -349,7 +349,7 @@ namespace DaldeRex
                      this.tunnelConfig.tokenUrl.Text, this.tunnelConfig.webSocketUrl.Text,
                      Convert.ToInt32(this.tunnelConfig.localPort.Text));
 
-                tunnelClient.LaunchTnnel();
+                tunnelClient.LaunchTunnel();
                 // The menus switch to the running state only when the client reports it is
                 // launched.
                 if (tunnelClient.Launched)

@@ -58,7 +58,7 @@ namespace DaldeRex {
         /// Opens the WebSocket first and starts listening only when it is Open, so no local client
         /// is accepted without a live tunnel.
         /// </summary>
-        public void LaunchTnnel()
+        public void LaunchTunnel()
         {
             try
             {
@@ -98,7 +98,7 @@ namespace DaldeRex {
             catch (global::System.Exception ex)
             {
                 global::DaldeRex.MainForm.WriteLog(ex.Message, global::DaldeRex.MainForm.LogLevel.Error);
-                global::System.Windows.Forms.MessageBox.Show(ex.Message, global::DaldeRex.AppText.Mb, global::System.Windows.Forms.MessageBoxButtons.OK, (global::System.Windows.Forms.MessageBoxIcon)(int)global::DaldeRex.AppText.Nb);
+                global::System.Windows.Forms.MessageBox.Show(ex.Message, global::DaldeRex.AppText.Mb, global::System.Windows.Forms.MessageBoxButtons.OK, (global::System.Windows.Forms.MessageBoxIcon)global::DaldeRex.AppText.Nb);
             }
         }
 
@@ -111,7 +111,7 @@ namespace DaldeRex {
             this.OpenWebSocket(silentMode);
             while (this.webSocket != null && this.webSocket.State == global::System.Net.WebSockets.WebSocketState.Connecting)
             {
-                global::System.Threading.Thread.Sleep((int)global::DaldeRex.AppText.Ob);
+                global::System.Threading.Thread.Sleep(global::DaldeRex.AppText.Ob);
             }
         }
 
@@ -159,13 +159,13 @@ namespace DaldeRex {
                 global::DaldeRex.MainForm.WriteLog(ex.Message, global::DaldeRex.MainForm.LogLevel.Error);
                 if (!silentMode)
                 {
-                    global::System.Windows.Forms.MessageBox.Show(ex.Message, global::DaldeRex.AppText.sh, global::System.Windows.Forms.MessageBoxButtons.OK, (global::System.Windows.Forms.MessageBoxIcon)(int)global::DaldeRex.AppText.si);
+                    global::System.Windows.Forms.MessageBox.Show(ex.Message, global::DaldeRex.AppText.sh, global::System.Windows.Forms.MessageBoxButtons.OK, (global::System.Windows.Forms.MessageBoxIcon)global::DaldeRex.AppText.si);
                 }
             }
         }
 
         /// <summary>
-        /// Assumes LaunchTnnel ran; webSocket and listener are null otherwise. Abort, not
+        /// Assumes LaunchTunnel ran; webSocket and listener are null otherwise. Abort, not
         /// CloseAsync, so the peer gets no close handshake.
         /// </summary>
         public void Stop()
@@ -204,8 +204,7 @@ namespace DaldeRex {
             request.AddHeader(global::DaldeRex.AppText.Ub, global::DaldeRex.AppText.Vb);
             request.AddParameter(global::DaldeRex.AppText.Wb, global::DaldeRex.AppText.Xb + this.ClientId + global::DaldeRex.AppText.Yb + this.ClientSecret, global::RestSharp.ParameterType.RequestBody);
             global::RestSharp.IRestResponse response = restClient.Execute(request);
-            string content = response.Content.ToString();
-            return global::Newtonsoft.Json.JsonConvert.DeserializeObject<global::DaldeRex.TokenResponse>(content);
+            return global::Newtonsoft.Json.JsonConvert.DeserializeObject<global::DaldeRex.TokenResponse>(response.Content);
         }
 
         /// <summary>
