@@ -1,3 +1,13 @@
+using System;
+using System.Net;
+using System.Net.Http.Headers;
+using System.Net.Sockets;
+using System.Net.WebSockets;
+using System.Threading;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+using RestSharp;
+
 namespace DaldeRex {
     /// <summary>
     /// Relays bytes between one local TCP client and an authenticated WebSocket. Each read from the
@@ -23,23 +33,23 @@ namespace DaldeRex {
 
         public TunnelClient()
         {
-            this.LocalPort = global::DaldeRex.AppText.Fb;
-            this.BufferMaxSize = global::DaldeRex.AppText.Gb;
+            this.LocalPort = AppText.Fb;
+            this.BufferMaxSize = AppText.Gb;
             // The receive buffer is sized once, so changing BufferMaxSize after construction does
             // not resize it.
-            this.receiveSegment = new global::System.ArraySegment<global::System.Byte>(new global::System.Byte[this.BufferMaxSize]);
+            this.receiveSegment = new ArraySegment<byte>(new byte[this.BufferMaxSize]);
             this.Launched = false;
         }
 
         private byte[] receivedData = null;
 
-        private global::System.Net.WebSockets.ClientWebSocket webSocket = null;
+        private ClientWebSocket webSocket = null;
 
-        private global::System.Net.Sockets.TcpListener listener = null;
+        private TcpListener listener = null;
 
-        private global::System.Net.Sockets.TcpClient client = null;
+        private TcpClient client = null;
 
-        private global::System.ArraySegment<global::System.Byte> receiveSegment;
+        private ArraySegment<byte> receiveSegment;
 
         public TunnelClient(string proxyUrl, string clientId, string clientSecret, string tokenUrl, string webSocketUrl, int localPort)
         {
@@ -49,8 +59,8 @@ namespace DaldeRex {
             this.TokenUrl = tokenUrl;
             this.WebSocketUrl = webSocketUrl;
             this.LocalPort = localPort;
-            this.BufferMaxSize = global::DaldeRex.AppText.Hb;
-            this.receiveSegment = new global::System.ArraySegment<global::System.Byte>(new global::System.Byte[this.BufferMaxSize]);
+            this.BufferMaxSize = AppText.Hb;
+            this.receiveSegment = new ArraySegment<byte>(new byte[this.BufferMaxSize]);
             this.Launched = false;
         }
 
@@ -66,7 +76,7 @@ namespace DaldeRex {
                 // even be assigned. The null and state checks below rely on the state observed at
                 // that moment.
                 this.ConnectAndWait(false);
-                while (this.webSocket != null && this.webSocket.State == global::System.Net.WebSockets.WebSocketState.Connecting)
+                while (this.webSocket != null && this.webSocket.State == WebSocketState.Connecting)
                 {
                 }
 
@@ -74,31 +84,31 @@ namespace DaldeRex {
                 // created.
                 if (this.webSocket == null)
                 {
-                    throw new global::System.Exception(global::DaldeRex.AppText.Ib);
+                    throw new Exception(AppText.Ib);
                 }
 
-                if (this.webSocket.State == global::System.Net.WebSockets.WebSocketState.Open)
+                if (this.webSocket.State == WebSocketState.Open)
                 {
                     // Binds to loopback only, so only processes on this machine can reach the
                     // tunnel.
-                    this.listener = new global::System.Net.Sockets.TcpListener(global::System.Net.IPAddress.Loopback, this.LocalPort);
+                    this.listener = new TcpListener(IPAddress.Loopback, this.LocalPort);
                     this.listener.Start();
-                    this.listener.BeginAcceptTcpClient(new global::System.AsyncCallback(this.OnClientAccepted), null);
+                    this.listener.BeginAcceptTcpClient(new AsyncCallback(this.OnClientAccepted), null);
                     // Launched must be true before a client arrives, because OnClientAccepted
                     // ignores connections while it is false.
                     this.Launched = true;
-                    global::System.Windows.Forms.MessageBox.Show(global::DaldeRex.AppText.Jb);
-                    global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.Kb, global::DaldeRex.MainForm.LogLevel.Information);
+                    MessageBox.Show(AppText.Jb);
+                    MainForm.WriteLog(AppText.Kb, MainForm.LogLevel.Information);
                 }
                 else
                 {
-                    throw new global::System.Exception(global::DaldeRex.AppText.Lb + this.webSocket.State);
+                    throw new Exception(AppText.Lb + this.webSocket.State);
                 }
             }
-            catch (global::System.Exception ex)
+            catch (Exception ex)
             {
-                global::DaldeRex.MainForm.WriteLog(ex.Message, global::DaldeRex.MainForm.LogLevel.Error);
-                global::System.Windows.Forms.MessageBox.Show(ex.Message, global::DaldeRex.AppText.Mb, global::System.Windows.Forms.MessageBoxButtons.OK, (global::System.Windows.Forms.MessageBoxIcon)global::DaldeRex.AppText.Nb);
+                MainForm.WriteLog(ex.Message, MainForm.LogLevel.Error);
+                MessageBox.Show(ex.Message, AppText.Mb, MessageBoxButtons.OK, (MessageBoxIcon)AppText.Nb);
             }
         }
 
@@ -109,9 +119,9 @@ namespace DaldeRex {
         private void ConnectAndWait(bool silentMode)
         {
             this.OpenWebSocket(silentMode);
-            while (this.webSocket != null && this.webSocket.State == global::System.Net.WebSockets.WebSocketState.Connecting)
+            while (this.webSocket != null && this.webSocket.State == WebSocketState.Connecting)
             {
-                global::System.Threading.Thread.Sleep(global::DaldeRex.AppText.Ob);
+                Thread.Sleep(AppText.Ob);
             }
         }
 
@@ -123,43 +133,43 @@ namespace DaldeRex {
         {
             try
             {
-                global::DaldeRex.TokenResponse token = this.GetToken();
+                TokenResponse token = this.GetToken();
                 if (token == null)
                 {
-                    throw new global::System.Exception(global::DaldeRex.AppText.rs);
+                    throw new Exception(AppText.rs);
                 }
 
                 // Silent mode is used for reconnects from SendBuffer, which run off the UI thread,
                 // so no dialogs are shown there.
                 if (!silentMode)
                 {
-                    global::System.Windows.Forms.MessageBox.Show(global::DaldeRex.AppText.rt + token.access_token);
+                    MessageBox.Show(AppText.rt + token.access_token);
                 }
 
-                global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.ru, global::DaldeRex.MainForm.LogLevel.Information);
-                global::System.Net.Http.Headers.AuthenticationHeaderValue authorization = new global::System.Net.Http.Headers.AuthenticationHeaderValue(global::DaldeRex.AppText.rv, token.access_token);
+                MainForm.WriteLog(AppText.ru, MainForm.LogLevel.Information);
+                AuthenticationHeaderValue authorization = new AuthenticationHeaderValue(AppText.rv, token.access_token);
                 // A new socket replaces the old one on every call. Readers pick up the replacement
                 // on their next access.
-                this.webSocket = new global::System.Net.WebSockets.ClientWebSocket();
-                if (!this.ProxyUrl.Equals(global::DaldeRex.AppText.rw))
+                this.webSocket = new ClientWebSocket();
+                if (!this.ProxyUrl.Equals(AppText.rw))
                 {
-                    global::System.Uri proxyUri = new global::System.Uri(this.ProxyUrl);
-                    global::System.Net.WebProxy proxy = new global::System.Net.WebProxy(proxyUri);
+                    Uri proxyUri = new Uri(this.ProxyUrl);
+                    WebProxy proxy = new WebProxy(proxyUri);
                     this.webSocket.Options.Proxy = proxy;
                 }
 
-                global::System.Uri webSocketUri = new global::System.Uri(global::DaldeRex.AppText.rx + this.WebSocketUrl + global::DaldeRex.AppText.ry);
+                Uri webSocketUri = new Uri(AppText.rx + this.WebSocketUrl + AppText.ry);
                 // The bearer token travels as a request header on the upgrade handshake, so a
                 // fresh token is fetched for each reconnect.
-                this.webSocket.Options.SetRequestHeader(global::DaldeRex.AppText.rz, authorization.ToString());
-                await this.webSocket.ConnectAsync(webSocketUri, global::System.Threading.CancellationToken.None);
+                this.webSocket.Options.SetRequestHeader(AppText.rz, authorization.ToString());
+                await this.webSocket.ConnectAsync(webSocketUri, CancellationToken.None);
             }
-            catch (global::System.Exception ex)
+            catch (Exception ex)
             {
-                global::DaldeRex.MainForm.WriteLog(ex.Message, global::DaldeRex.MainForm.LogLevel.Error);
+                MainForm.WriteLog(ex.Message, MainForm.LogLevel.Error);
                 if (!silentMode)
                 {
-                    global::System.Windows.Forms.MessageBox.Show(ex.Message, global::DaldeRex.AppText.sh, global::System.Windows.Forms.MessageBoxButtons.OK, (global::System.Windows.Forms.MessageBoxIcon)global::DaldeRex.AppText.si);
+                    MessageBox.Show(ex.Message, AppText.sh, MessageBoxButtons.OK, (MessageBoxIcon)AppText.si);
                 }
             }
         }
@@ -170,7 +180,7 @@ namespace DaldeRex {
         /// </summary>
         public void Stop()
         {
-            if (this.webSocket.State == global::System.Net.WebSockets.WebSocketState.Open)
+            if (this.webSocket.State == WebSocketState.Open)
             {
                 this.webSocket.Abort();
             }
@@ -183,45 +193,45 @@ namespace DaldeRex {
 
             // Clearing Launched makes the pending accept callback skip the client it receives.
             this.Launched = false;
-            global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.Pb, global::DaldeRex.MainForm.LogLevel.Information);
+            MainForm.WriteLog(AppText.Pb, MainForm.LogLevel.Information);
         }
 
-        private global::DaldeRex.TokenResponse GetToken()
+        private TokenResponse GetToken()
         {
             // One POST sends the credentials as a form body. A reply that is not the expected JSON
             // yields null or throws, and OpenWebSocket handles both.
-            global::System.Uri tokenUri = new global::System.Uri(this.TokenUrl + global::DaldeRex.AppText.Qb);
-            global::RestSharp.RestClient restClient = new global::RestSharp.RestClient(tokenUri);
-            if (!this.ProxyUrl.Equals(global::DaldeRex.AppText.Rb))
+            Uri tokenUri = new Uri(this.TokenUrl + AppText.Qb);
+            RestClient restClient = new RestClient(tokenUri);
+            if (!this.ProxyUrl.Equals(AppText.Rb))
             {
-                global::System.Uri proxyUri = new global::System.Uri(this.ProxyUrl);
-                global::System.Net.WebProxy proxy = new global::System.Net.WebProxy(proxyUri);
+                Uri proxyUri = new Uri(this.ProxyUrl);
+                WebProxy proxy = new WebProxy(proxyUri);
                 restClient.Proxy = proxy;
             }
 
-            global::RestSharp.RestRequest request = new global::RestSharp.RestRequest(global::RestSharp.Method.POST);
-            request.AddHeader(global::DaldeRex.AppText.Sb, global::DaldeRex.AppText.Tb);
-            request.AddHeader(global::DaldeRex.AppText.Ub, global::DaldeRex.AppText.Vb);
-            request.AddParameter(global::DaldeRex.AppText.Wb, global::DaldeRex.AppText.Xb + this.ClientId + global::DaldeRex.AppText.Yb + this.ClientSecret, global::RestSharp.ParameterType.RequestBody);
-            global::RestSharp.IRestResponse response = restClient.Execute(request);
-            return global::Newtonsoft.Json.JsonConvert.DeserializeObject<global::DaldeRex.TokenResponse>(response.Content);
+            RestRequest request = new RestRequest(Method.POST);
+            request.AddHeader(AppText.Sb, AppText.Tb);
+            request.AddHeader(AppText.Ub, AppText.Vb);
+            request.AddParameter(AppText.Wb, AppText.Xb + this.ClientId + AppText.Yb + this.ClientSecret, ParameterType.RequestBody);
+            IRestResponse response = restClient.Execute(request);
+            return JsonConvert.DeserializeObject<TokenResponse>(response.Content);
         }
 
         /// <summary>
         /// Keeps a single current client. A new connection replaces the field, though earlier
         /// clients keep their own read loops.
         /// </summary>
-        private void OnClientAccepted(global::System.IAsyncResult result)
+        private void OnClientAccepted(IAsyncResult result)
         {
             try
             {
                 if (this.Launched)
                 {
                     this.client = this.listener.EndAcceptTcpClient(result);
-                    global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.Zb + this.client.Client.RemoteEndPoint.ToString(), global::DaldeRex.MainForm.LogLevel.Information);
+                    MainForm.WriteLog(AppText.Zb + this.client.Client.RemoteEndPoint.ToString(), MainForm.LogLevel.Information);
                     // Re-arms the accept before reading so further clients can connect while this
                     // one is served.
-                    this.listener.BeginAcceptTcpClient(new global::System.AsyncCallback(this.OnClientAccepted), null);
+                    this.listener.BeginAcceptTcpClient(new AsyncCallback(this.OnClientAccepted), null);
                     this.BeginReadClient(this.client);
                 }
             }
@@ -233,7 +243,7 @@ namespace DaldeRex {
             }
         }
 
-        private void BeginReadClient(global::System.Net.Sockets.TcpClient tcpClient)
+        private void BeginReadClient(TcpClient tcpClient)
         {
             try
             {
@@ -242,7 +252,7 @@ namespace DaldeRex {
                     // The read size is whatever is already buffered at this moment. If that is
                     // zero, the read completes empty and the loop below skips sending.
                     this.receivedData = new byte[tcpClient.Available];
-                    tcpClient.GetStream().BeginRead(this.receivedData, 0, this.receivedData.Length, new global::System.AsyncCallback(this.OnClientRead), tcpClient);
+                    tcpClient.GetStream().BeginRead(this.receivedData, 0, this.receivedData.Length, new AsyncCallback(this.OnClientRead), tcpClient);
                 }
             }
             catch
@@ -251,10 +261,10 @@ namespace DaldeRex {
             }
         }
 
-        private async void OnClientRead(global::System.IAsyncResult result)
+        private async void OnClientRead(IAsyncResult result)
         {
-            global::System.Net.WebSockets.WebSocketReceiveResult receiveResult = null;
-            global::System.Net.Sockets.TcpClient tcpClient = (global::System.Net.Sockets.TcpClient)result.AsyncState;
+            WebSocketReceiveResult receiveResult = null;
+            TcpClient tcpClient = (TcpClient)result.AsyncState;
             try
             {
                 tcpClient.GetStream().EndRead(result);
@@ -262,7 +272,7 @@ namespace DaldeRex {
                 // another read.
                 if (this.receivedData.Length != 0)
                 {
-                    global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.cc + this.receivedData.Length, global::DaldeRex.MainForm.LogLevel.Information);
+                    MainForm.WriteLog(AppText.cc + this.receivedData.Length, MainForm.LogLevel.Information);
                     // SendBuffer is async void, so the receive below can begin before the send has
                     // finished.
                     this.SendBuffer(this.receivedData);
@@ -270,31 +280,31 @@ namespace DaldeRex {
                     // client. A reply longer than receiveSegment arrives over several iterations.
                     do
                     {
-                        receiveResult = await this.webSocket.ReceiveAsync(this.receiveSegment, global::System.Threading.CancellationToken.None);
-                        if (receiveResult.MessageType != global::System.Net.WebSockets.WebSocketMessageType.Close)
+                        receiveResult = await this.webSocket.ReceiveAsync(this.receiveSegment, CancellationToken.None);
+                        if (receiveResult.MessageType != WebSocketMessageType.Close)
                         {
-                            global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.dc + receiveResult.Count, global::DaldeRex.MainForm.LogLevel.Information);
+                            MainForm.WriteLog(AppText.dc + receiveResult.Count, MainForm.LogLevel.Information);
                             tcpClient.GetStream().Write(this.receiveSegment.Array, 0, receiveResult.Count);
                         }
                     }
-                    while (!receiveResult.EndOfMessage && receiveResult.MessageType != global::System.Net.WebSockets.WebSocketMessageType.Close);
+                    while (!receiveResult.EndOfMessage && receiveResult.MessageType != WebSocketMessageType.Close);
 
                     // A server close ends this client's connection as well. The exception only
                     // routes the reason into the log below.
-                    if (receiveResult.MessageType == global::System.Net.WebSockets.WebSocketMessageType.Close)
+                    if (receiveResult.MessageType == WebSocketMessageType.Close)
                     {
                         tcpClient.Close();
-                        await this.webSocket.CloseAsync((global::System.Net.WebSockets.WebSocketCloseStatus)global::DaldeRex.AppText.ec, string.Empty, global::System.Threading.CancellationToken.None);
-                        throw new global::System.Exception(global::DaldeRex.AppText.fc + receiveResult.CloseStatus + global::DaldeRex.AppText.gc + receiveResult.CloseStatusDescription);
+                        await this.webSocket.CloseAsync((WebSocketCloseStatus)AppText.ec, string.Empty, CancellationToken.None);
+                        throw new Exception(AppText.fc + receiveResult.CloseStatus + AppText.gc + receiveResult.CloseStatusDescription);
                     }
                 }
             }
-            catch (global::System.Exception ex)
+            catch (Exception ex)
             {
-                global::DaldeRex.MainForm.WriteLog(ex.Message, global::DaldeRex.MainForm.LogLevel.Error);
+                MainForm.WriteLog(ex.Message, MainForm.LogLevel.Error);
                 // The client is kept open on a relay error while the socket is still Open, so the
                 // next read can continue.
-                if (this.webSocket.State != global::System.Net.WebSockets.WebSocketState.Open)
+                if (this.webSocket.State != WebSocketState.Open)
                 {
                     tcpClient.Close();
                 }
@@ -317,17 +327,17 @@ namespace DaldeRex {
             {
                 try
                 {
-                    if (this.webSocket.State != global::System.Net.WebSockets.WebSocketState.Open)
+                    if (this.webSocket.State != WebSocketState.Open)
                     {
-                        global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.jc, global::DaldeRex.MainForm.LogLevel.Information);
+                        MainForm.WriteLog(AppText.jc, MainForm.LogLevel.Information);
                         this.ConnectAndWait(true);
-                        if (this.webSocket.State == global::System.Net.WebSockets.WebSocketState.Open)
+                        if (this.webSocket.State == WebSocketState.Open)
                         {
-                            global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.kc, global::DaldeRex.MainForm.LogLevel.Information);
+                            MainForm.WriteLog(AppText.kc, MainForm.LogLevel.Information);
                         }
                         else
                         {
-                            throw new global::System.Exception(global::DaldeRex.AppText.lc + this.webSocket.State);
+                            throw new Exception(AppText.lc + this.webSocket.State);
                         }
                     }
 
@@ -335,27 +345,27 @@ namespace DaldeRex {
                     // as the closing frame. With a limit of 10, a 25-byte buffer is sent as frames
                     // at 0, 10 and 20, sized 10, 10 and 5.
                     int offset = 0;
-                    int end = global::DaldeRex.AppText.mc;
-                    global::System.ArraySegment<global::System.Byte> segment;
+                    int end = AppText.mc;
+                    ArraySegment<byte> segment;
                     // A buffer no larger than the first limit is sent as a single final frame.
                     while (end < buffer.Length)
                     {
-                        segment = new global::System.ArraySegment<global::System.Byte>(buffer, offset, global::DaldeRex.AppText.nc);
-                        await this.webSocket.SendAsync(segment, global::System.Net.WebSockets.WebSocketMessageType.Binary, false, global::System.Threading.CancellationToken.None);
-                        global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.oc + offset + global::DaldeRex.AppText.pc, global::DaldeRex.MainForm.LogLevel.Information);
+                        segment = new ArraySegment<byte>(buffer, offset, AppText.nc);
+                        await this.webSocket.SendAsync(segment, WebSocketMessageType.Binary, false, CancellationToken.None);
+                        MainForm.WriteLog(AppText.oc + offset + AppText.pc, MainForm.LogLevel.Information);
                         offset = end;
-                        end += global::DaldeRex.AppText.qc;
+                        end += AppText.qc;
                     }
 
-                    segment = new global::System.ArraySegment<global::System.Byte>(buffer, offset, buffer.Length - offset);
-                    await this.webSocket.SendAsync(segment, global::System.Net.WebSockets.WebSocketMessageType.Binary, true, global::System.Threading.CancellationToken.None);
-                    global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.rc + offset + global::DaldeRex.AppText.sc + (buffer.Length - offset), global::DaldeRex.MainForm.LogLevel.Information);
+                    segment = new ArraySegment<byte>(buffer, offset, buffer.Length - offset);
+                    await this.webSocket.SendAsync(segment, WebSocketMessageType.Binary, true, CancellationToken.None);
+                    MainForm.WriteLog(AppText.rc + offset + AppText.sc + (buffer.Length - offset), MainForm.LogLevel.Information);
                     sent = true;
                 }
-                catch (global::System.Exception ex)
+                catch (Exception ex)
                 {
                     sent = false;
-                    global::DaldeRex.MainForm.WriteLog(ex.Message, global::DaldeRex.MainForm.LogLevel.Error);
+                    MainForm.WriteLog(ex.Message, MainForm.LogLevel.Error);
                 }
 
                 attempts++;
@@ -365,7 +375,7 @@ namespace DaldeRex {
             // Logged, not thrown: a throw inside async void would end the whole process.
             if (attempts >= 3 && !sent)
             {
-                global::DaldeRex.MainForm.WriteLog(global::DaldeRex.AppText.tc, global::DaldeRex.MainForm.LogLevel.Error);
+                MainForm.WriteLog(AppText.tc, MainForm.LogLevel.Error);
             }
         }
     }
