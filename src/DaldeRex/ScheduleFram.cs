@@ -197,18 +197,18 @@ namespace DaldeRex
             this.panel1.Controls.Add(this.numericUpDown2);
             this.panel1.Controls.Add(this.label3);
             this.panel1.Controls.Add(this.checkBox2);
-            this.panel1.Location = new Point((int)ResourceValues.wc, (int)ResourceValues.xc);
+            this.panel1.Location = new Point(ResourceValues.wc, ResourceValues.xc);
             this.panel1.Name = ResourceValues.yc;
             this.panel1.Size = new Size(ResourceValues.zc, ResourceValues.Ac);
-            this.panel1.TabIndex = (int)ResourceValues.Bc;
+            this.panel1.TabIndex = ResourceValues.Bc;
             // 
             // checkBox1
             // 
             this.checkBox1.AutoSize = true;
             this.checkBox1.Enabled = false;
-            this.checkBox1.Location = new Point((int)ResourceValues.Cc, (int)ResourceValues.Dc);
+            this.checkBox1.Location = new Point(ResourceValues.Cc, ResourceValues.Dc);
             this.checkBox1.Name = ResourceValues.Ec;
-            this.checkBox1.Size = new Size((int)ResourceValues.Fc, (int)ResourceValues.Gc);
+            this.checkBox1.Size = new Size(ResourceValues.Fc, ResourceValues.Gc);
             this.checkBox1.TabIndex = 1;
             this.checkBox1.Text = ResourceValues.Hc;
             this.checkBox1.UseVisualStyleBackColor = true;
@@ -224,60 +224,60 @@ namespace DaldeRex
                 ResourceValues.Jc,
                 ResourceValues.Kc,
                 ResourceValues.Lc});
-            this.comboBox1.Location = new Point((int)ResourceValues.Mc, (int)ResourceValues.Nc);
+            this.comboBox1.Location = new Point(ResourceValues.Mc, ResourceValues.Nc);
             this.comboBox1.Name = ResourceValues.Oc;
-            this.comboBox1.Size = new Size((int)ResourceValues.Pc, (int)ResourceValues.Qc);
+            this.comboBox1.Size = new Size(ResourceValues.Pc, ResourceValues.Qc);
             this.comboBox1.TabIndex = 4;
             // 
             // numericUpDown1
             // 
             this.numericUpDown1.Enabled = false;
-            this.numericUpDown1.Location = new Point((int)ResourceValues.Rc, (int)ResourceValues.Sc);
+            this.numericUpDown1.Location = new Point(ResourceValues.Rc, ResourceValues.Sc);
             this.numericUpDown1.Name = ResourceValues.Tc;
-            this.numericUpDown1.Size = new Size((int)ResourceValues.Uc, (int)ResourceValues.Vc);
+            this.numericUpDown1.Size = new Size(ResourceValues.Uc, ResourceValues.Vc);
             this.numericUpDown1.TabIndex = 3;
             // 
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new Point((int)ResourceValues.Wc, (int)ResourceValues.Xc);
+            this.label2.Location = new Point(ResourceValues.Wc, ResourceValues.Xc);
             this.label2.Name = ResourceValues.Yc;
-            this.label2.Size = new Size((int)ResourceValues.Zc, (int)ResourceValues.sj);
+            this.label2.Size = new Size(ResourceValues.Zc, ResourceValues.sj);
             this.label2.TabIndex = 4;
             this.label2.Text = ResourceValues.sk;
             // 
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new Point((int)ResourceValues.sl, (int)ResourceValues.sm);
+            this.label1.Location = new Point(ResourceValues.sl, ResourceValues.sm);
             this.label1.Name = ResourceValues.sn;
-            this.label1.Size = new Size((int)ResourceValues.so, (int)ResourceValues.sp);
+            this.label1.Size = new Size(ResourceValues.so, ResourceValues.sp);
             this.label1.TabIndex = 3;
             this.label1.Text = ResourceValues.sq;
             // 
             // numericUpDown2
             // 
             this.numericUpDown2.Enabled = false;
-            this.numericUpDown2.Location = new Point((int)ResourceValues.sr, (int)ResourceValues.ss);
+            this.numericUpDown2.Location = new Point(ResourceValues.sr, ResourceValues.ss);
             this.numericUpDown2.Name = ResourceValues.ad;
-            this.numericUpDown2.Size = new Size((int)ResourceValues.bd, (int)ResourceValues.cd);
+            this.numericUpDown2.Size = new Size(ResourceValues.bd, ResourceValues.cd);
             this.numericUpDown2.TabIndex = 2;
             // 
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.Location = new Point((int)ResourceValues.dd, (int)ResourceValues.ed);
+            this.label3.Location = new Point(ResourceValues.dd, ResourceValues.ed);
             this.label3.Name = ResourceValues.fd;
-            this.label3.Size = new Size((int)ResourceValues.gd, (int)ResourceValues.hd);
+            this.label3.Size = new Size(ResourceValues.gd, ResourceValues.hd);
             this.label3.TabIndex = 1;
             this.label3.Text = ResourceValues.id;
             // 
             // checkBox2
             // 
             this.checkBox2.AutoSize = true;
-            this.checkBox2.Location = new Point((int)ResourceValues.jd, (int)ResourceValues.kd);
+            this.checkBox2.Location = new Point(ResourceValues.jd, ResourceValues.kd);
             this.checkBox2.Name = ResourceValues.ld;
-            this.checkBox2.Size = new Size((int)ResourceValues.md, (int)ResourceValues.nd);
+            this.checkBox2.Size = new Size(ResourceValues.md, ResourceValues.nd);
             this.checkBox2.TabIndex = 0;
             this.checkBox2.Text = ResourceValues.od;
             this.checkBox2.UseVisualStyleBackColor = true;
@@ -287,27 +287,27 @@ namespace DaldeRex
             // 
             this.dateTimePicker1.CustomFormat = ResourceValues.pd;
             this.dateTimePicker1.Format = DateTimePickerFormat.Custom;
-            this.dateTimePicker1.Location = new Point((int)ResourceValues.qd, (int)ResourceValues.rd);
+            this.dateTimePicker1.Location = new Point(ResourceValues.qd, ResourceValues.rd);
             this.dateTimePicker1.Name = ResourceValues.sd;
-            this.dateTimePicker1.Size = new Size(ResourceValues.td, (int)ResourceValues.ud);
-            this.dateTimePicker1.TabIndex = (int)ResourceValues.vd;
+            this.dateTimePicker1.Size = new Size(ResourceValues.td, ResourceValues.ud);
+            this.dateTimePicker1.TabIndex = ResourceValues.vd;
             // 
             // label4
             // 
             this.label4.AutoSize = true;
             this.label4.ForeColor = SystemColors.ControlText;
-            this.label4.Location = new Point((int)ResourceValues.wd, (int)ResourceValues.xd);
+            this.label4.Location = new Point(ResourceValues.wd, ResourceValues.xd);
             this.label4.Name = ResourceValues.yd;
-            this.label4.Size = new Size((int)ResourceValues.zd, (int)ResourceValues.Ad);
-            this.label4.TabIndex = (int)ResourceValues.Bd;
+            this.label4.Size = new Size(ResourceValues.zd, ResourceValues.Ad);
+            this.label4.TabIndex = ResourceValues.Bd;
             this.label4.Text = ResourceValues.Cd;
             // 
             // btnOK
             // 
-            this.btnOK.Location = new Point((int)ResourceValues.Dd, ResourceValues.Ed);
+            this.btnOK.Location = new Point(ResourceValues.Dd, ResourceValues.Ed);
             this.btnOK.Name = ResourceValues.Fd;
-            this.btnOK.Size = new Size((int)ResourceValues.Gd, (int)ResourceValues.Hd);
-            this.btnOK.TabIndex = (int)ResourceValues.Id;
+            this.btnOK.Size = new Size(ResourceValues.Gd, ResourceValues.Hd);
+            this.btnOK.TabIndex = ResourceValues.Id;
             this.btnOK.Text = ResourceValues.Jd;
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new EventHandler(this.btnOK_Click);
@@ -316,8 +316,8 @@ namespace DaldeRex
             // 
             this.btnCancel.Location = new Point(ResourceValues.Kd, ResourceValues.Ld);
             this.btnCancel.Name = ResourceValues.Md;
-            this.btnCancel.Size = new Size((int)ResourceValues.Nd, (int)ResourceValues.Od);
-            this.btnCancel.TabIndex = (int)ResourceValues.Pd;
+            this.btnCancel.Size = new Size(ResourceValues.Nd, ResourceValues.Od);
+            this.btnCancel.TabIndex = ResourceValues.Pd;
             this.btnCancel.Text = ResourceValues.Qd;
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);

@@ -169,17 +169,17 @@ namespace DaldeRex
                 AppText.Le});
             this.comboBox1.Location = new Point(AppText.Me, AppText.Ne);
             this.comboBox1.Name = AppText.Oe;
-            this.comboBox1.Size = new Size(AppText.Pe, (int)AppText.Qe);
-            this.comboBox1.TabIndex = (int)AppText.Re;
+            this.comboBox1.Size = new Size(AppText.Pe, AppText.Qe);
+            this.comboBox1.TabIndex = AppText.Re;
             this.comboBox1.SelectedIndexChanged += new EventHandler(this.Lgchg);
             // 
             // lblTokenUrl
             // 
             this.lblTokenUrl.AutoSize = true;
-            this.lblTokenUrl.Location = new Point((int)AppText.Se, AppText.Te);
+            this.lblTokenUrl.Location = new Point(AppText.Se, AppText.Te);
             this.lblTokenUrl.Name = AppText.Ue;
-            this.lblTokenUrl.Size = new Size((int)AppText.Ve, (int)AppText.We);
-            this.lblTokenUrl.TabIndex = (int)AppText.Xe;
+            this.lblTokenUrl.Size = new Size(AppText.Ve, AppText.We);
+            this.lblTokenUrl.TabIndex = AppText.Xe;
             this.lblTokenUrl.Text = AppText.Ye;
             // 
             // localPort
@@ -187,8 +187,8 @@ namespace DaldeRex
             this.localPort.Location = new Point(AppText.Ze, AppText.tk);
             this.localPort.Mask = AppText.tl;
             this.localPort.Name = AppText.tm;
-            this.localPort.Size = new Size(AppText.tn, (int)AppText.to);
-            this.localPort.TabIndex = (int)AppText.tp;
+            this.localPort.Size = new Size(AppText.tn, AppText.to);
+            this.localPort.TabIndex = AppText.tp;
             this.localPort.Text = AppText.tq;
             this.localPort.TextAlign = HorizontalAlignment.Right;
             this.localPort.ValidatingType = typeof(int);
@@ -196,101 +196,101 @@ namespace DaldeRex
             // 
             // webSocketUrl
             // 
-            this.webSocketUrl.Location = new Point(AppText.tr, (int)AppText.tt);
+            this.webSocketUrl.Location = new Point(AppText.tr, AppText.tt);
             this.webSocketUrl.Name = AppText.tu;
-            this.webSocketUrl.Size = new Size(AppText.af, (int)AppText.bf);
-            this.webSocketUrl.TabIndex = (int)AppText.cf;
+            this.webSocketUrl.Size = new Size(AppText.af, AppText.bf);
+            this.webSocketUrl.TabIndex = AppText.cf;
             this.webSocketUrl.Text = AppText.df;
             this.webSocketUrl.TextChanged += new EventHandler(this.TextBox_chng);
             // 
             // password
             // 
-            this.password.Location = new Point(AppText.ef, (int)AppText.ff);
+            this.password.Location = new Point(AppText.ef, AppText.ff);
             this.password.Name = AppText.gf;
-            this.password.Size = new Size(AppText.hf, (int)AppText.@if);
-            this.password.TabIndex = (int)AppText.jf;
+            this.password.Size = new Size(AppText.hf, AppText.@if);
+            this.password.TabIndex = AppText.jf;
             this.password.Text = AppText.kf;
             this.password.TextChanged += new EventHandler(this.TextBox_chng);
             // 
             // userName
             // 
-            this.userName.Location = new Point(AppText.lf, (int)AppText.mf);
+            this.userName.Location = new Point(AppText.lf, AppText.mf);
             this.userName.Name = AppText.nf;
-            this.userName.Size = new Size(AppText.of, (int)AppText.pf);
-            this.userName.TabIndex = (int)AppText.qf;
+            this.userName.Size = new Size(AppText.of, AppText.pf);
+            this.userName.TabIndex = AppText.qf;
             this.userName.Text = AppText.rf;
             this.userName.TextChanged += new EventHandler(this.TextBox_chng);
             // 
             // tokenUrl
             // 
-            this.tokenUrl.Location = new Point(AppText.sf, (int)AppText.tf);
+            this.tokenUrl.Location = new Point(AppText.sf, AppText.tf);
             this.tokenUrl.Name = AppText.uf;
-            this.tokenUrl.Size = new Size(AppText.vf, (int)AppText.wf);
-            this.tokenUrl.TabIndex = (int)AppText.xf;
+            this.tokenUrl.Size = new Size(AppText.vf, AppText.wf);
+            this.tokenUrl.TabIndex = AppText.xf;
             this.tokenUrl.Text = AppText.yf;
             this.tokenUrl.TextChanged += new EventHandler(this.TextBox_chng);
             // 
             // proxyUrl
             // 
-            this.proxyUrl.Location = new Point(AppText.zf, (int)AppText.Af);
+            this.proxyUrl.Location = new Point(AppText.zf, AppText.Af);
             this.proxyUrl.Name = AppText.Bf;
-            this.proxyUrl.Size = new Size(AppText.Cf, (int)AppText.Df);
-            this.proxyUrl.TabIndex = (int)AppText.Ef;
+            this.proxyUrl.Size = new Size(AppText.Cf, AppText.Df);
+            this.proxyUrl.TabIndex = AppText.Ef;
             this.proxyUrl.Text = AppText.Ff;
             this.proxyUrl.TextChanged += new EventHandler(this.TextBox_chng);
             // 
             // lblPort
             // 
             this.lblPort.AutoSize = true;
-            this.lblPort.Location = new Point((int)AppText.Gf, AppText.Hf);
+            this.lblPort.Location = new Point(AppText.Gf, AppText.Hf);
             this.lblPort.Name = AppText.If;
-            this.lblPort.Size = new Size((int)AppText.Jf, (int)AppText.Kf);
-            this.lblPort.TabIndex = (int)AppText.Lf;
+            this.lblPort.Size = new Size(AppText.Jf, AppText.Kf);
+            this.lblPort.TabIndex = AppText.Lf;
             this.lblPort.Text = AppText.Mf;
             // 
             // lblUniqueName
             // 
             this.lblUniqueName.AutoSize = true;
-            this.lblUniqueName.Location = new Point((int)AppText.Nf, AppText.Of);
+            this.lblUniqueName.Location = new Point(AppText.Nf, AppText.Of);
             this.lblUniqueName.Name = AppText.Pf;
-            this.lblUniqueName.Size = new Size((int)AppText.Qf, (int)AppText.Rf);
-            this.lblUniqueName.TabIndex = (int)AppText.Sf;
+            this.lblUniqueName.Size = new Size(AppText.Qf, AppText.Rf);
+            this.lblUniqueName.TabIndex = AppText.Sf;
             this.lblUniqueName.Text = AppText.Tf;
             // 
             // Password
             // 
             this.Password.AutoSize = true;
-            this.Password.Location = new Point((int)AppText.Uf, (int)AppText.Vf);
+            this.Password.Location = new Point(AppText.Uf, AppText.Vf);
             this.Password.Name = AppText.Wf;
-            this.Password.Size = new Size((int)AppText.Xf, (int)AppText.Yf);
-            this.Password.TabIndex = (int)AppText.Zf;
+            this.Password.Size = new Size(AppText.Xf, AppText.Yf);
+            this.Password.TabIndex = AppText.Zf;
             this.Password.Text = AppText.tv;
             // 
             // lblPath
             // 
             this.lblPath.AutoSize = true;
-            this.lblPath.Location = new Point((int)AppText.tw, (int)AppText.tx);
+            this.lblPath.Location = new Point(AppText.tw, AppText.tx);
             this.lblPath.Name = AppText.ty;
-            this.lblPath.Size = new Size((int)AppText.tz, (int)AppText.uh);
-            this.lblPath.TabIndex = (int)AppText.ui;
+            this.lblPath.Size = new Size(AppText.tz, AppText.uh);
+            this.lblPath.TabIndex = AppText.ui;
             this.lblPath.Text = AppText.uj;
             // 
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new Point((int)AppText.uk, (int)AppText.ul);
+            this.label1.Location = new Point(AppText.uk, AppText.ul);
             this.label1.Name = AppText.ag;
-            this.label1.Size = new Size((int)AppText.bg, (int)AppText.cg);
-            this.label1.TabIndex = (int)AppText.dg;
+            this.label1.Size = new Size(AppText.bg, AppText.cg);
+            this.label1.TabIndex = AppText.dg;
             this.label1.Text = AppText.eg;
             // 
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new Point((int)AppText.fg, (int)AppText.gg);
+            this.label2.Location = new Point(AppText.fg, AppText.gg);
             this.label2.Name = AppText.hg;
-            this.label2.Size = new Size((int)AppText.ig, (int)AppText.jg);
-            this.label2.TabIndex = (int)AppText.kg;
+            this.label2.Size = new Size(AppText.ig, AppText.jg);
+            this.label2.TabIndex = AppText.kg;
             this.label2.Text = AppText.lg;
             // 
             // pnlConfig
@@ -310,32 +310,32 @@ namespace DaldeRex
             this.pnlConfig.Controls.Add(this.userName);
             this.pnlConfig.Controls.Add(this.proxyUrl);
             this.pnlConfig.Controls.Add(this.tokenUrl);
-            this.pnlConfig.Location = new Point((int)AppText.mg, (int)AppText.ng);
+            this.pnlConfig.Location = new Point(AppText.mg, AppText.ng);
             this.pnlConfig.Name = AppText.og;
             this.pnlConfig.Size = new Size(AppText.pg, AppText.qg);
-            this.pnlConfig.TabIndex = (int)AppText.rg;
+            this.pnlConfig.TabIndex = AppText.rg;
             // 
             // panel1
             // 
             this.panel1.BorderStyle = BorderStyle.FixedSingle;
             this.panel1.Controls.Add(this.btnCancel);
             this.panel1.Controls.Add(this.btnSave);
-            this.panel1.Location = new Point((int)AppText.sg, AppText.tg);
+            this.panel1.Location = new Point(AppText.sg, AppText.tg);
             this.panel1.Name = AppText.ug;
-            this.panel1.Size = new Size(AppText.vg, (int)AppText.wg);
-            this.panel1.TabIndex = (int)AppText.xg;
+            this.panel1.Size = new Size(AppText.vg, AppText.wg);
+            this.panel1.TabIndex = AppText.xg;
             // 
             // btnCancel
             // 
             this.btnCancel.FlatStyle = FlatStyle.Flat;
             this.btnCancel.Image = (Image)resources.GetObject(AppText.yg);
-            this.btnCancel.ImageAlign = (ContentAlignment)(int)AppText.zg;
+            this.btnCancel.ImageAlign = (ContentAlignment)AppText.zg;
             this.btnCancel.Location = new Point(AppText.Ag, 5);
             this.btnCancel.Name = AppText.Bg;
-            this.btnCancel.Size = new Size((int)AppText.Cg, (int)AppText.Dg);
-            this.btnCancel.TabIndex = (int)AppText.Eg;
+            this.btnCancel.Size = new Size(AppText.Cg, AppText.Dg);
+            this.btnCancel.TabIndex = AppText.Eg;
             this.btnCancel.Text = AppText.Fg;
-            this.btnCancel.TextAlign = (ContentAlignment)(int)AppText.Gg;
+            this.btnCancel.TextAlign = (ContentAlignment)AppText.Gg;
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new EventHandler(this.btnCancel_event);
             // 
@@ -343,13 +343,13 @@ namespace DaldeRex
             // 
             this.btnSave.FlatStyle = FlatStyle.Flat;
             this.btnSave.Image = (Image)resources.GetObject(AppText.Hg);
-            this.btnSave.ImageAlign = (ContentAlignment)(int)AppText.Ig;
+            this.btnSave.ImageAlign = (ContentAlignment)AppText.Ig;
             this.btnSave.Location = new Point(AppText.Jg, 5);
             this.btnSave.Name = AppText.Kg;
-            this.btnSave.Size = new Size((int)AppText.Lg, (int)AppText.Mg);
-            this.btnSave.TabIndex = (int)AppText.Ng;
+            this.btnSave.Size = new Size(AppText.Lg, AppText.Mg);
+            this.btnSave.TabIndex = AppText.Ng;
             this.btnSave.Text = AppText.Og;
-            this.btnSave.TextAlign = (ContentAlignment)(int)AppText.Pg;
+            this.btnSave.TextAlign = (ContentAlignment)AppText.Pg;
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Click += new EventHandler(this.btnSave_event);
             // 
