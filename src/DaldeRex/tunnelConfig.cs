@@ -119,7 +119,7 @@ namespace DaldeRex
         /// The log level takes effect in MainForm as soon as it is picked, before Save is pressed,
         /// and also while the constructor loads the stored value.
         /// </summary>
-        private void Lgchg(object sender, EventArgs e)
+        private void LogLevel_chng(object sender, EventArgs e)
         {
             btnSave.Enabled = true;
             MainForm.logLevelSetting = comboBox1.Text;
@@ -171,7 +171,7 @@ namespace DaldeRex
             this.comboBox1.Name = AppText.Oe;
             this.comboBox1.Size = new Size(AppText.Pe, AppText.Qe);
             this.comboBox1.TabIndex = AppText.Re;
-            this.comboBox1.SelectedIndexChanged += new EventHandler(this.Lgchg);
+            this.comboBox1.SelectedIndexChanged += new EventHandler(this.LogLevel_chng);
             // 
             // lblTokenUrl
             // 
