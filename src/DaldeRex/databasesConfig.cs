@@ -116,7 +116,7 @@ namespace DaldeRex
         }
         private void dbconnclk(object sender, EventArgs e)
         {
-            int connectiontimout  = 0;
+            int connectionTimeout  = 0;
             Npgsql.NpgsqlConnection npgsqlConnection = null;
             System.Data.DataTable nconndt = new System.Data.DataTable();
             Npgsql.NpgsqlConnection cpgsqlConnection = null;
@@ -126,15 +126,15 @@ namespace DaldeRex
             {
                 // Empty or non-numeric text leaves the timeout at 0, which selects the second
                 // target string below.
-                try { connectiontimout = Convert.ToInt32(CTimeOut.Text); } catch { }
+                try { connectionTimeout = Convert.ToInt32(CTimeOut.Text); } catch { }
                 // The source string always carries Timeout, even when it is 0.
-                String connectionString = "Host=" + NHost.Text + ";Username=" + NUser.Text + ";Password=" + NPassword.Text + ";Database=" + NDatabaseName.Text + ";Port=" + NPort.Text + ";Timeout="+ connectiontimout;
+                String connectionString = "Host=" + NHost.Text + ";Username=" + NUser.Text + ";Password=" + NPassword.Text + ";Database=" + NDatabaseName.Text + ";Port=" + NPort.Text + ";Timeout="+ connectionTimeout;
                 String cconnectionString = null;
 
                 // A positive timeout adds Timeout and No Reset On Close to the target string. Zero
                 // uses Include Error Detail and SearchPath=public instead. Both forms require SSL
                 // and set no command time limit.
-                if (connectiontimout > 0)
+                if (connectionTimeout > 0)
                 {
                     cconnectionString = "Host=" + CHost.Text + ";Username=" + CUser.Text + ";Password=" + CPassword.Text + ";Database=" + CDatabaseName.Text + ";Port=" + CPort.Text + ";SSL Mode=Require;Timeout=" + CTimeOut.Text + ";Command Timeout=0;No Reset On Close=true";
                 }
@@ -182,11 +182,11 @@ namespace DaldeRex
                     // column here.
                     if (nconndt.Columns.Contains(cconndt.Columns[i].ColumnName))
                     {
-                        int cloumtabseq = nconndt.Columns.IndexOf(cconndt.Columns[i].ColumnName);
+                        int columnIndex = nconndt.Columns.IndexOf(cconndt.Columns[i].ColumnName);
                         // This compares the .NET types Npgsql maps each column to, not the
                         // PostgreSQL type names. For example, varchar and text both map to string
                         // and pass this check.
-                        if (cconndt.Columns[i].DataType != nconndt.Columns[cloumtabseq].DataType)
+                        if (cconndt.Columns[i].DataType != nconndt.Columns[columnIndex].DataType)
 
                             throw (new Exception(AppText.msg3));
                     }
