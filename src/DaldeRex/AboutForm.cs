@@ -219,7 +219,7 @@ namespace DaldeRex
             // logoPictureBox
             // 
             this.logoPictureBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.logoPictureBox.Image = global::DaldeRex.Properties.Resources2.GetPrimaryBitmap();
+            this.logoPictureBox.Image = global::DaldeRex.Properties.Resources.GetLogoBitmap();
             this.logoPictureBox.Location = new System.Drawing.Point(19, 36);
             this.logoPictureBox.Name = A6fgsRoXDeBLJMbchIAd.E6TgsA6YXde("ylnsgbigs}gSsWrsgs");
             this.logoPictureBox.Size = new System.Drawing.Size(86, 87);

@@ -772,7 +772,7 @@ namespace DaldeRex
             // picbox_landing_page
             // 
             this.picbox_landing_page.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.picbox_landing_page.Image = global::DaldeRex.Properties.Resources2.GetSecondaryBitmap();
+            this.picbox_landing_page.Image = global::DaldeRex.Properties.Resources.GetLandingPageBitmap();
             this.picbox_landing_page.Location = new System.Drawing.Point(0, 38);
             this.picbox_landing_page.Name = "picbox_landing_page";
             this.picbox_landing_page.Size = new System.Drawing.Size(700, 463);

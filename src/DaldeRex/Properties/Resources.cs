@@ -5,12 +5,12 @@ namespace DaldeRex.Properties
     /// <summary>
     /// The pictures of the forms: blank placeholders.
     /// </summary>
-    internal static class Resources2
+    internal static class Resources
     {
         /// <summary>
         /// About box logo
         /// </summary>
-        internal static Bitmap GetPrimaryBitmap()
+        internal static Bitmap GetLogoBitmap()
         {
             return new Bitmap(86, 87);
         }
@@ -18,7 +18,7 @@ namespace DaldeRex.Properties
         /// <summary>
         /// Main window landing picture
         /// </summary>
-        internal static Bitmap GetSecondaryBitmap()
+        internal static Bitmap GetLandingPageBitmap()
         {
             return new Bitmap(640, 480);
         }
