@@ -5,7 +5,7 @@
 // bare 401.
 // /tunnel accepts a WebSocket only with "Authorization: Bearer <that token>"; each binary message
 // it receives is written to its TCP connection to the target, and what the target answers is sent
-// back as one binary message (an empty one when the target closed, the next message reconnecting).
+// back as one binary message. When the target closes its connection, the WebSocket is closed too.
 using System.Collections.Concurrent;
 using System.Net.Sockets;
 using System.Net.WebSockets;
@@ -78,12 +78,13 @@ app.Map("/tunnel", async (HttpContext context) =>
                 count = await stream.ReadAsync(buffer);
                 answer.Write(buffer, 0, count);
             }
+            if (answer.Length > 0)
+                await socket.SendAsync(answer.ToArray(), WebSocketMessageType.Binary, true, CancellationToken.None);
             if (count == 0)
             {
-                target.Dispose();
-                target = null;
+                await socket.CloseAsync(WebSocketCloseStatus.NormalClosure, "", CancellationToken.None);
+                break;
             }
-            await socket.SendAsync(answer.ToArray(), WebSocketMessageType.Binary, true, CancellationToken.None);
         }
     }
     catch (Exception ex) when (ex is WebSocketException || ex is IOException || ex is SocketException)
