@@ -21,7 +21,8 @@ namespace DaldeRex.Tests
 
         public TunnelTests()
         {
-            // The target answers each read with "echo:" and what it read.
+            // The target answers each read with "echo:" and what it read, and closes on "bye", as
+            // PostgreSQL does on Terminate.
             target.Start();
             new Thread(() =>
             {
@@ -35,11 +36,12 @@ namespace DaldeRex.Tests
                             var buffer = new byte[4096];
                             NetworkStream stream = peer.GetStream();
                             int count;
-                            while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
+                            while ((count = stream.Read(buffer, 0, buffer.Length)) > 0 && Encoding.ASCII.GetString(buffer, 0, count) != "bye")
                             {
                                 byte[] answer = Encoding.ASCII.GetBytes("echo:" + Encoding.ASCII.GetString(buffer, 0, count));
                                 stream.Write(answer, 0, answer.Length);
                             }
+                            peer.Close();
                         }) { IsBackground = true }.Start();
                     }
                 }
@@ -89,6 +91,15 @@ namespace DaldeRex.Tests
                 .Select(name => Field<ToolStripMenuItem>(main, name).Enabled).ToArray();
         }
 
+        private static string Say(NetworkStream stream, string message)
+        {
+            byte[] bytes = Encoding.ASCII.GetBytes(message);
+            stream.Write(bytes, 0, bytes.Length);
+            var buffer = new byte[100];
+            stream.ReadTimeout = 10000;
+            return Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length));
+        }
+
         [Fact]
         public void LocalClientTalksToTheTargetThroughTheTunnelUntilStop()
         {
@@ -102,15 +113,8 @@ namespace DaldeRex.Tests
 
                 using (var client = new TcpClient("127.0.0.1", localPort))
                 {
-                    NetworkStream stream = client.GetStream();
                     foreach (string message in new[] { "hello", "second message" })
-                    {
-                        byte[] bytes = Encoding.ASCII.GetBytes(message);
-                        stream.Write(bytes, 0, bytes.Length);
-                        var buffer = new byte[100];
-                        stream.ReadTimeout = 10000;
-                        Assert.Equal("echo:" + message, Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
-                    }
+                        Assert.Equal("echo:" + message, Say(client.GetStream(), message));
                 }
 
                 Click(main, "stopTunnel_Click");
@@ -119,6 +123,24 @@ namespace DaldeRex.Tests
                 var again = new TcpListener(IPAddress.Loopback, localPort);
                 again.Start();
                 again.Stop();
+            }
+        }
+
+        [Fact]
+        public void SessionClosedByTheTargetEndsItsClientAndTheNextClientIsServed()
+        {
+            using (var main = MainWithSettings("secret"))
+            using (new Dialogs())
+            {
+                Click(main, "lauchTunnel_Click");
+                using (var first = new TcpClient("127.0.0.1", localPort))
+                {
+                    Assert.Equal("echo:hello", Say(first.GetStream(), "hello"));
+                    Assert.Equal("", Say(first.GetStream(), "bye"));
+                }
+                using (var second = new TcpClient("127.0.0.1", localPort))
+                    Assert.Equal("echo:again", Say(second.GetStream(), "again"));
+                Click(main, "stopTunnel_Click");
             }
         }
 
