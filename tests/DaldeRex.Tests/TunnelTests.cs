@@ -36,9 +36,10 @@ namespace DaldeRex.Tests
                             var buffer = new byte[4096];
                             NetworkStream stream = peer.GetStream();
                             int count;
-                            while ((count = stream.Read(buffer, 0, buffer.Length)) > 0 && Encoding.ASCII.GetString(buffer, 0, count) != "bye")
+                            string text;
+                            while ((count = stream.Read(buffer, 0, buffer.Length)) > 0 && (text = Encoding.ASCII.GetString(buffer, 0, count)) != "bye")
                             {
-                                byte[] answer = Encoding.ASCII.GetBytes("echo:" + Encoding.ASCII.GetString(buffer, 0, count));
+                                byte[] answer = Encoding.ASCII.GetBytes("echo:" + text);
                                 stream.Write(answer, 0, answer.Length);
                             }
                             peer.Close();
