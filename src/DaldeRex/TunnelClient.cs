@@ -250,7 +250,8 @@ namespace DaldeRex {
                 if (tcpClient != null && tcpClient.Connected)
                 {
                     // The read size is whatever is already buffered at this moment. If that is
-                    // zero, the read completes empty and the loop below skips sending.
+                    // zero, the read waits until data arrives, or completes at once when the
+                    // client has closed its end; OnClientRead tells the two apart.
                     this.receivedData = new byte[tcpClient.Available];
                     tcpClient.GetStream().BeginRead(this.receivedData, 0, this.receivedData.Length, new AsyncCallback(this.OnClientRead), tcpClient);
                 }
@@ -268,8 +269,7 @@ namespace DaldeRex {
             try
             {
                 tcpClient.GetStream().EndRead(result);
-                // With an empty read nothing is relayed, and the code falls through to start
-                // another read.
+                // An empty read with data now buffered relays nothing and starts another read.
                 if (this.receivedData.Length != 0)
                 {
                     MainForm.WriteLog(AppText.cc + this.receivedData.Length, MainForm.LogLevel.Information);
@@ -297,6 +297,14 @@ namespace DaldeRex {
                         await this.webSocket.CloseAsync((WebSocketCloseStatus)AppText.ec, string.Empty, CancellationToken.None);
                         throw new Exception(AppText.fc + receiveResult.CloseStatus + AppText.gc + receiveResult.CloseStatusDescription);
                     }
+                }
+                else if (tcpClient.Available == 0)
+                {
+                    // An empty read with nothing buffered means the client has closed its end.
+                    // Closing it ends the read loop; closing the socket ends the session at the
+                    // server, and the next client's SendBuffer reconnects.
+                    tcpClient.Close();
+                    await this.webSocket.CloseAsync((WebSocketCloseStatus)AppText.ec, string.Empty, CancellationToken.None);
                 }
             }
             catch (Exception ex)
