@@ -18,11 +18,12 @@ namespace DaldeRex.Tests
         private readonly int serverPort = FreePort(), localPort = FreePort();
         private readonly TcpListener target = new TcpListener(IPAddress.Loopback, 0);
         private readonly Process server;
+        private int endedSessions;
 
         public TunnelTests()
         {
             // The target answers each read with "echo:" and what it read, and closes on "bye", as
-            // PostgreSQL does on Terminate.
+            // PostgreSQL does on Terminate. It counts the sessions that ended.
             target.Start();
             new Thread(() =>
             {
@@ -43,6 +44,7 @@ namespace DaldeRex.Tests
                                 stream.Write(answer, 0, answer.Length);
                             }
                             peer.Close();
+                            Interlocked.Increment(ref endedSessions);
                         }) { IsBackground = true }.Start();
                     }
                 }
@@ -139,6 +141,22 @@ namespace DaldeRex.Tests
                     Assert.Equal("echo:hello", Say(first.GetStream(), "hello"));
                     Assert.Equal("", Say(first.GetStream(), "bye"));
                 }
+                using (var second = new TcpClient("127.0.0.1", localPort))
+                    Assert.Equal("echo:again", Say(second.GetStream(), "again"));
+                Click(main, "stopTunnel_Click");
+            }
+        }
+
+        [Fact]
+        public void ClientThatClosesFirstEndsItsSessionAndTheNextClientIsServed()
+        {
+            using (var main = MainWithSettings("secret"))
+            using (new Dialogs())
+            {
+                Click(main, "lauchTunnel_Click");
+                using (var first = new TcpClient("127.0.0.1", localPort))
+                    Assert.Equal("echo:hello", Say(first.GetStream(), "hello"));
+                Assert.True(Pump(() => endedSessions == 1), Log);
                 using (var second = new TcpClient("127.0.0.1", localPort))
                     Assert.Equal("echo:again", Say(second.GetStream(), "again"));
                 Click(main, "stopTunnel_Click");
