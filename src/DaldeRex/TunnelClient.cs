@@ -304,7 +304,10 @@ namespace DaldeRex {
                     // Closing it ends the read loop; closing the socket ends the session at the
                     // server, and the next client's SendBuffer reconnects.
                     tcpClient.Close();
-                    await this.webSocket.CloseAsync((WebSocketCloseStatus)AppText.ec, string.Empty, CancellationToken.None);
+                    if (this.webSocket.State == WebSocketState.Open)
+                    {
+                        await this.webSocket.CloseAsync((WebSocketCloseStatus)AppText.ec, string.Empty, CancellationToken.None);
+                    }
                 }
             }
             catch (Exception ex)
